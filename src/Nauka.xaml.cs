@@ -1,6 +1,5 @@
 using Microsoft.Phone.Controls;
 using Microsoft.Phone.Marketplace;
-using Microsoft.Phone.Net.NetworkInformation;
 using Microsoft.Phone.Tasks;
 using System;
 using System.IO;
@@ -8,7 +7,6 @@ using System.IO.IsolatedStorage;
 using System.Net.NetworkInformation;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using System.Windows.Navigation;
 using System.Windows.Shapes;
@@ -91,6 +89,7 @@ namespace Teacher
 
         private void btnNauka_Click(object sender, RoutedEventArgs e)
         {
+            NavigationService.Navigate(new Uri("/TestInteligentny.xaml?id=0", UriKind.Relative));
             if (LoadMusic() == "1")
             {
                 PlaySound("Sounds\\click2.wav");
@@ -99,6 +98,7 @@ namespace Teacher
 
         private void Button_Click(object sender, RoutedEventArgs e)
         {
+            NavigationService.Navigate(new Uri("/Teacher/Ranking.xaml", UriKind.Relative));
             if (LoadMusic() == "1")
             {
                 PlaySound("Sounds\\click2.wav");

@@ -1,4 +1,3 @@
-using Microsoft.Phone.Data.Linq;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -65,7 +64,7 @@ namespace Teacher
 
         public void AddRanking(string name, float time, int ileSlow, int how)
         {
-            Ranking packageInsert = new Ranking
+            Model.Ranking packageInsert = new Model.Ranking
             {
                 Name = name,
                 Time = time,
@@ -76,7 +75,7 @@ namespace Teacher
             db.SubmitChanges();
         }
 
-        public IQueryable<Ranking> RankingTen()
+        public IQueryable<Model.Ranking> RankingTen()
         {
             var eMarks =
             from c in db.Rankings
@@ -86,7 +85,7 @@ namespace Teacher
             return eMarks;
         }
 
-        public IQueryable<Ranking> RankingTwnety()
+        public IQueryable<Model.Ranking> RankingTwnety()
         {
             var eMarks =
             from c in db.Rankings
@@ -96,7 +95,7 @@ namespace Teacher
             return eMarks;
         }
 
-        public IQueryable<Ranking> RankingThirtyFive()
+        public IQueryable<Model.Ranking> RankingThirtyFive()
         {
             var eMarks =
             from c in db.Rankings
@@ -106,7 +105,7 @@ namespace Teacher
             return eMarks;
         }
 
-        public IQueryable<Ranking> RankingFifty()
+        public IQueryable<Model.Ranking> RankingFifty()
         {
             var eMarks =
             from c in db.Rankings
@@ -214,7 +213,7 @@ namespace Teacher
             from c in db.Rankings
             select c;
 
-            foreach (Ranking p in eMarks)
+            foreach (Model.Ranking p in eMarks)
             {
                 db.Rankings.DeleteOnSubmit(p);
             }

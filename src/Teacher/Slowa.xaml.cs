@@ -9,14 +9,11 @@ using Teacher.Model;
 using Teacher.Service;
 using System.IO.IsolatedStorage;
 using System.ComponentModel;
-using Microsoft.Phone.Info;
 using Microsoft.Phone.Tasks;
-using System.Windows.Resources;
 using System.IO;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework;
 using System.Threading;
-using LinqToVisualTree;
 using Microsoft.Advertising.Mobile.UI;
 using Microsoft.Phone.Marketplace;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Microsoft.Phone.Controls;
-using Microsoft.Phone.Info;
 using Teacher.Service;
 using Teacher.Model;
 using System.Data.Linq;
@@ -1541,6 +1540,7 @@ namespace Teacher
         }
         private void btnNauka_Click(object sender, RoutedEventArgs e)
         {
+            NavigationService.Navigate(new Uri("/Nauka.xaml", UriKind.Relative));
             if (LoadMusic() == "1")
             {
                 PlaySound("Sounds\\click2.wav");
@@ -1549,6 +1549,7 @@ namespace Teacher
 
         private void Button_Click(object sender, RoutedEventArgs e)
         {
+            NavigationService.Navigate(new Uri("/Teacher/Teacher/Baza.xaml", UriKind.Relative));
             if (LoadMusic() == "1")
             {
                 PlaySound("Sounds\\click2.wav");
@@ -1557,6 +1558,7 @@ namespace Teacher
 
         private void Button_Click_1(object sender, RoutedEventArgs e)
         {
+            NavigationService.Navigate(new Uri("/Teacher/Teacher/Teacher/Ustawienia.xaml", UriKind.Relative));
             if (LoadMusic() == "1")
             {
                 PlaySound("Sounds\\click2.wav");
@@ -1565,6 +1567,7 @@ namespace Teacher
 
         private void Button_Click_2(object sender, RoutedEventArgs e)
         {
+            NavigationService.Navigate(new Uri("/Teacher/Teacher/Autor.xaml", UriKind.Relative));
             if (LoadMusic() == "1")
             {
                 PlaySound("Sounds\\click2.wav");

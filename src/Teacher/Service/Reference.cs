@@ -42,7 +42,8 @@ namespace Teacher.Service {
 
         private System.Threading.SendOrPostCallback onCloseCompletedDelegate;
         
-        public EnglishClient() {
+        public EnglishClient() : 
+                base(ServiceReferences.Binding("Service.IEnglish"), ServiceReferences.Address("Service.IEnglish")) {
         }
         
         public EnglishClient(string endpointConfigurationName) : 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using System.Windows.Shapes;
 using Microsoft.Phone.Controls;
@@ -11,7 +10,6 @@ using Microsoft.Phone.Tasks;
 using Microsoft.Advertising.Mobile.UI;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework;
-using System.Windows.Resources;
 
 
 
@@ -88,6 +86,7 @@ namespace Teacher
         }
         private void btnDodaj_Click(object sender, RoutedEventArgs e)
         {
+            NavigationService.Navigate(new Uri("/Teacher/Slowa.xaml", UriKind.Relative));
             string music = LoadMusic();
             if (music == "1")
             {
@@ -97,6 +96,7 @@ namespace Teacher
 
         private void btnSłowa_Click(object sender, RoutedEventArgs e)
         {
+            NavigationService.Navigate(new Uri("/Teacher/Teacher/Dodaj.xaml", UriKind.Relative));
             string music = LoadMusic();
             if (music == "1")
             {

@@ -31,22 +31,22 @@ namespace Teacher
             return _package.ReturnFifty();
         }
    
-        public IQueryable<Ranking> ReturnTEN()
+        public IQueryable<Model.Ranking> ReturnTEN()
         {
             return _package.RankingTen();
         }
 
-        public IQueryable<Ranking> ReturnTWENTY()
+        public IQueryable<Model.Ranking> ReturnTWENTY()
         {
             return _package.RankingTwnety();
         }
 
-        public IQueryable<Ranking> ReturnTHIRTY()
+        public IQueryable<Model.Ranking> ReturnTHIRTY()
         {
             return _package.RankingThirtyFive();
         }
 
-        public IQueryable<Ranking> ReturnFIVE()
+        public IQueryable<Model.Ranking> ReturnFIVE()
         {
             return _package.RankingFifty();
         }

@@ -1,0 +1,101 @@
+// The phone's part: starts the app as the phone does (creates App and navigates its RootFrame to the
+// start page), then takes one command a line from standard input and prints the screen after each.
+using System;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using Phone;
+using Teacher;
+
+App app = null;
+Device.Invoke(() =>
+{
+    app = new App();
+    app.RootFrame.Navigate(new Uri("/PelvoBex_-_NAUCZYCIEL/Teacher/MainPage.xaml", UriKind.Relative));
+});
+Print();
+string line;
+while (Device.Closed == null && (line = Console.ReadLine()) != null)
+{
+    string[] words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+    string command = words.FirstOrDefault();
+    string name = words.ElementAtOrDefault(1);
+    bool done = command == "back" || command == "go" && name != null || command == "wait" && double.TryParse(name, out _);
+    if (command == "tap" && name != null)
+    {
+        done = Device.Tap(name);
+    }
+    else if (command == "type" && name != null)
+    {
+        done = Device.Type(name, words.ElementAtOrDefault(2) ?? "");
+    }
+    else if (command == "select" && int.TryParse(words.ElementAtOrDefault(2), out int index))
+    {
+        done = Device.Select(name, index);
+    }
+    else if (command == "back")
+    {
+        Device.Back();
+    }
+    else if (command == "wait" && done)
+    {
+        Device.Wait(TimeSpan.FromSeconds(double.Parse(name)));
+    }
+    else if (command == "go" && done)
+    {
+        Device.Invoke(() => app.RootFrame.Navigate(new Uri(name, UriKind.Relative)));
+    }
+    if (!done && command != null)
+    {
+        Console.WriteLine("? " + line + "  (commands: tap NAME, type NAME TEXT, select NAME INDEX, back, wait SECONDS, go URI;"
+            + " NAME is an element on this page)");
+        continue;
+    }
+    Print();
+}
+
+static void Print()
+{
+    Device.Invoke(() =>
+    {
+        Console.WriteLine("== " + Device.Page?.GetType().Name);
+        foreach (var element in Device.Elements(Device.Page).Skip(1).Where(e => e.Name != null))
+        {
+            string shown = Describe(element);
+            if (element.Visibility == Visibility.Visible)
+            {
+                Console.WriteLine("  " + element.Name + shown);
+            }
+            else if (shown != "")
+            {
+                Console.WriteLine("  " + element.Name + " (hidden)" + shown);
+            }
+        }
+        Device.Happened.ForEach(what => Console.WriteLine("  * " + what));
+        Device.Happened.Clear();
+    });
+    if (Device.Closed != null)
+    {
+        Console.WriteLine("the app closed: " + Device.Closed);
+    }
+}
+
+static string Describe(FrameworkElement element)
+{
+    switch (element)
+    {
+        case TextBlock text:
+            return text.Text == "" ? "" : ": \"" + text.Text + "\"";
+        case TextBox box:
+            return ": [" + box.Text + "]";
+        case CheckBox check:
+            return (check.IsChecked == true ? " [x]" : " [ ]") + (check.Content == null ? "" : " " + check.Content);
+        case Button button:
+            return (button.Content == null ? "" : " (" + button.Content + ")") + (button.IsEnabled ? "" : " disabled");
+        case ListBox list:
+            return ": " + list.Items.Count + " items" + string.Concat(list.Items.Select((item, i) =>
+                Environment.NewLine + (i == list.SelectedIndex ? "    > " : "      ") + i + " " + item));
+        default:
+            return "";
+    }
+}
