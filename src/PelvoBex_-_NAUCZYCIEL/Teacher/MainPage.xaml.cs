@@ -99,7 +99,7 @@ namespace Teacher
                         s = word;
                         EnglishClient client1 = new EnglishClient();
                         client1.DownloadMeaningsByEnglishCompleted += new EventHandler<DownloadMeaningsByEnglishCompletedEventArgs>(client_DownloadMeaningsByEnglishCompleted);
-                        client1.DownloadMeaningsByEnglishAsync(word, "admin", "SERVICE_PASSWORD");
+                        client1.DownloadMeaningsByEnglishAsync(word, "admin", "SERVICE_PASSWORD", word);
                     }
                 }
                 synchroUdana.Begin();
@@ -134,7 +134,7 @@ namespace Teacher
             try
             {
                 List<string> results = e.Result.ToList<string>();
-                _access.AddPackage(wordsToADD[id], results[0], results[1], results[2],1);
+                _access.AddPackage((string)e.UserState, results[0], results[1], results[2],1);
                 id++;
             }
             catch (Exception eProblem)

@@ -628,7 +628,7 @@ namespace Teacher
 
                                         client.DownloadMeaningsByEnglishCompleted += new EventHandler<DownloadMeaningsByEnglishCompletedEventArgs>(client_DownloadMeaningsByEnglishCompleted);
 
-                                        client.DownloadMeaningsByEnglishAsync(r,"SERVICE_USER","SERVICE_PASSWORD");
+                                        client.DownloadMeaningsByEnglishAsync(r,"SERVICE_USER","SERVICE_PASSWORD", r);
                                   
                                     }
                                 }
@@ -655,7 +655,7 @@ namespace Teacher
                             {
                                 var listTwo = e.Result.ToList();
 
-                                _access.AddPackage(wordsToADD[id], listTwo[0], listTwo[1], listTwo[2], 1);
+                                _access.AddPackage((string)e.UserState, listTwo[0], listTwo[1], listTwo[2], 1);
 
                                 id = id + 1;
                             }
