@@ -82,9 +82,9 @@ namespace Phone
             foreach (var attribute in attributes)
             {
                 var handled = target.GetType().GetEvent(attribute.Name.LocalName);
-                var method = component.GetType().GetMethod(attribute.Value, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
                 if (handled != null)
                 {
+                    var method = component.GetType().GetMethod(attribute.Value, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
                     handled.AddEventHandler(target, Delegate.CreateDelegate(handled.EventHandlerType, component, method));
                 }
             }
