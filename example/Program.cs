@@ -1,6 +1,7 @@
 // The phone's part: starts the app as the phone does (creates App and navigates its RootFrame to the
 // start page), then takes one command a line from standard input and prints the screen after each.
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -18,34 +19,35 @@ string line;
 while (Device.Closed == null && (line = Console.ReadLine()) != null)
 {
     string[] words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
-    string command = words.FirstOrDefault();
     string name = words.ElementAtOrDefault(1);
-    bool done = command == "back" || command == "go" && name != null || command == "wait" && double.TryParse(name, out _);
-    if (command == "tap" && name != null)
+    bool done = true;
+    switch (words.FirstOrDefault())
     {
-        done = Device.Tap(name);
+        case "tap" when name != null:
+            done = Device.Tap(name);
+            break;
+        case "type" when name != null:
+            done = Device.Type(name, words.ElementAtOrDefault(2) ?? "");
+            break;
+        case "select" when name != null && int.TryParse(words.ElementAtOrDefault(2), out int index):
+            done = Device.Select(name, index);
+            break;
+        case "back":
+            Device.Back();
+            break;
+        case "wait" when double.TryParse(name, NumberStyles.Float, CultureInfo.InvariantCulture, out double seconds):
+            Device.Wait(TimeSpan.FromSeconds(seconds));
+            break;
+        case "go" when Uri.TryCreate(name, UriKind.Relative, out Uri uri):
+            Device.Invoke(() => app.RootFrame.Navigate(uri));
+            break;
+        case null:
+            continue;
+        default:
+            done = false;
+            break;
     }
-    else if (command == "type" && name != null)
-    {
-        done = Device.Type(name, words.ElementAtOrDefault(2) ?? "");
-    }
-    else if (command == "select" && int.TryParse(words.ElementAtOrDefault(2), out int index))
-    {
-        done = Device.Select(name, index);
-    }
-    else if (command == "back")
-    {
-        Device.Back();
-    }
-    else if (command == "wait" && done)
-    {
-        Device.Wait(TimeSpan.FromSeconds(double.Parse(name)));
-    }
-    else if (command == "go" && done)
-    {
-        Device.Invoke(() => app.RootFrame.Navigate(new Uri(name, UriKind.Relative)));
-    }
-    if (!done && command != null)
+    if (!done)
     {
         Console.WriteLine("? " + line + "  (commands: tap NAME, type NAME TEXT, select NAME INDEX, back, wait SECONDS, go URI;"
             + " NAME is an element on this page)");
