@@ -244,15 +244,13 @@ namespace Teacher
             }
             else
             {
-                taken = rand.Next(ranek);
-                 if (taken == 0) taken = 1;
-                else if (taken == ranek - 1) taken = ranek;
+                taken = rand.Next(ranek) + 1;
             }
 
             var chosenWord =
-            from c in db.Packages
-            where c.Id == taken
-             select c;
+            (from c in db.Packages
+             orderby c.Id
+             select c).Skip(taken - 1).Take(1);
             
             return chosenWord;
         }
@@ -323,37 +321,37 @@ namespace Teacher
                 if (zeroStars.Count() > 0)
                 {
                     Random rnd1 = new Random();
-                    int randomWord = rnd1.Next(0, zeroStars.Count() - 1);
+                    int randomWord = rnd1.Next(0, zeroStars.Count());
                     return zeroStars[randomWord];
                 }
                 else if (first.Count() > 0)
                 {
                     Random rnd1 = new Random();
-                    int randomWord = rnd1.Next(0, first.Count() - 1);
+                    int randomWord = rnd1.Next(0, first.Count());
                     return first[randomWord];
                 }
                 else if (second.Count() > 0)
                 {
                     Random rnd1 = new Random();
-                    int randomWord = rnd1.Next(0, second.Count() - 1);
+                    int randomWord = rnd1.Next(0, second.Count());
                     return second[randomWord];
                 }
                 else if (third.Count() > 0)
                 {
                     Random rnd1 = new Random();
-                    int randomWord = rnd1.Next(0, third.Count() - 1);
+                    int randomWord = rnd1.Next(0, third.Count());
                     return third[randomWord];
                 }
                 else if (fourth.Count() > 0)
                 {
                     Random rnd1 = new Random();
-                    int randomWord = rnd1.Next(0, fourth.Count() - 1);
+                    int randomWord = rnd1.Next(0, fourth.Count());
                     return fourth[randomWord];
                 }
                 else if (fifth.Count() > 0)
                 {
                     Random rnd1 = new Random();
-                    int randomWord = rnd1.Next(0, fifth.Count() - 1);
+                    int randomWord = rnd1.Next(0, fifth.Count());
                     return fifth[randomWord];
                 }
                 return null;
@@ -362,8 +360,7 @@ namespace Teacher
             {
                 int num = eMarks.Count();
                 Random myRandoms = new Random();
-                int taken = myRandoms.Next(num);
-                if (taken == 0) taken = 1;
+                int taken = myRandoms.Next(num) + 1;
                 int numIterOfRecord = 1;
 
                 foreach (var word in eMarks)

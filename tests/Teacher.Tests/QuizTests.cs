@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Controls;
 using Phone;
@@ -132,6 +133,46 @@ namespace Teacher.Tests
             Assert.Equal("1/10", Text("lblCounter"));
             Assert.Contains(Text("lblENG"), Words());
             Right();
+        }
+
+        [Fact]
+        public void The_tests_draw_every_word_after_the_words_are_cleared_and_with_exactly_ten_words()
+        {
+            Fresh();
+            Tap("Button_Click_1", "YES_Copy", "YES");
+            Device.Back();
+            Tap("Button_Click", "btnDodaj");
+            for (int i = 0; i < 12; i++)
+            {
+                Type("txtANG", "word" + i);
+                Type("txtPOL", "meaning" + i);
+                Tap("Dodaj");
+                Device.Back();
+            }
+            Device.Back();
+            Device.Back();
+            StartQuiz("chk10");
+            Tap(Right());
+            Device.Wait(TimeSpan.FromSeconds(60));
+            Assert.Equal("10/10", Text("lblCounter"));
+            Assert.Equal(new[] { "1", "9" }, new[] { "lblpoprawnych", "lblblednych" }.Select(Text));
+
+            new DataAccess().DeletePackage("word10");
+            new DataAccess().DeletePackage("word11");
+            Start();
+            Device.Paid = true;
+            Tap("btnNauka", "Button_Click_1", "chk10");
+            Type("txtImie", "ann");
+            Tap("YES");
+            Device.Wait(TimeSpan.FromSeconds(4));
+            var asked = new List<string>();
+            for (int i = 0; i < 10; i++)
+            {
+                asked.Add(Text("lblENG"));
+                Tap(Right());
+            }
+            Assert.Equal(Words().OrderBy(word => word), asked.OrderBy(word => word));
+            Assert.Equal("10", Text("lblpoprawnych"));
         }
 
         [Theory]
