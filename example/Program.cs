@@ -26,6 +26,9 @@ while (Device.Closed == null && (line = Console.ReadLine()) != null)
         case "tap" when name != null:
             done = Device.Tap(name);
             break;
+        case "doubletap" when name != null:
+            done = Device.DoubleTap(name);
+            break;
         case "type" when name != null:
             done = Device.Type(name, words.ElementAtOrDefault(2) ?? "");
             break;
@@ -49,7 +52,7 @@ while (Device.Closed == null && (line = Console.ReadLine()) != null)
     }
     if (!done)
     {
-        Console.WriteLine("? " + line + "  (commands: tap NAME, type NAME TEXT, select NAME INDEX, back, wait SECONDS, go URI;"
+        Console.WriteLine("? " + line + "  (commands: tap NAME, doubletap NAME, type NAME TEXT, select NAME INDEX, back, wait SECONDS, go URI;"
             + " NAME is an element on this page)");
         continue;
     }

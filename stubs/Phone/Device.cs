@@ -101,6 +101,11 @@ namespace Phone
             return Do<FrameworkElement>(name, element => element.OnTap());
         }
 
+        public static bool DoubleTap(string name)
+        {
+            return Do<FrameworkElement>(name, element => element.OnDoubleTap());
+        }
+
         /// <summary>Focuses the text box, gives it the new text and leaves it.</summary>
         public static bool Type(string name, string text)
         {

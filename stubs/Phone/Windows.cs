@@ -90,6 +90,11 @@ namespace System.Windows
             Tap?.Invoke(this, new GestureEventArgs());
         }
 
+        internal void OnDoubleTap()
+        {
+            DoubleTap?.Invoke(this, new GestureEventArgs());
+        }
+
         internal void Focus(bool got)
         {
             (got ? GotFocus : LostFocus)?.Invoke(this, new RoutedEventArgs());

@@ -31,6 +31,19 @@ namespace Teacher.Tests
         }
 
         [Fact]
+        public void A_double_tap_empties_each_text_box_on_Slowa()
+        {
+            Fresh();
+            Tap("Button_Click", "btnDodaj");
+            foreach (string box in new[] { "txtANG", "txtPOL", "txtPOL2", "txtPOL3" })
+            {
+                Type(box, "serendipity");
+                Assert.True(Device.DoubleTap(box));
+                Assert.Equal("", Text(box));
+            }
+        }
+
+        [Fact]
         public void Wrong_input_adds_nothing_and_says_why_until_the_back_key_closes_it()
         {
             Fresh();
