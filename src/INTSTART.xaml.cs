@@ -500,6 +500,7 @@ namespace Teacher
                     PlaySound("Sounds\\bad.wav");
                 }
                 poprawnosc.Add(false);
+                return;
             }
             lblTempTime.Text = czasNaSlowo.ToString();
             czasNaSlowo--;

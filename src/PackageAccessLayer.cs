@@ -169,7 +169,7 @@ namespace Teacher
 
             Random rand = new Random();
             string slowo = "";
-            int jakie = rand.Next(1, iloscRekor - 1);
+            int jakie = rand.Next(1, iloscRekor);
             int licznik = 1;
             foreach (var wordDic in eMarks)
             {
@@ -398,7 +398,7 @@ namespace Teacher
                 select c;
                 Package word = eMarks.First();
                 word.AnsweredGood += 1;
-                word.Corectness = word.AnsweredGood / (word.AnsweredBad + word.AnsweredGood);
+                word.Corectness = (double?)word.AnsweredGood / (word.AnsweredBad + word.AnsweredGood);
                 db.SubmitChanges();
             }
             else if (score == 0)
@@ -410,7 +410,7 @@ namespace Teacher
 
                 Package word = eMarks.First();
                 word.AnsweredBad += 1;
-                word.Corectness = word.AnsweredGood / (word.AnsweredBad + word.AnsweredGood);
+                word.Corectness = (double?)word.AnsweredGood / (word.AnsweredBad + word.AnsweredGood);
                 db.SubmitChanges();
             }
         }

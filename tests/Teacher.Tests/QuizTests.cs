@@ -173,6 +173,9 @@ namespace Teacher.Tests
             }
             Assert.Equal(Words().OrderBy(word => word), asked.OrderBy(word => word));
             Assert.Equal("10", Text("lblpoprawnych"));
+
+            var word0 = new DataAccess().ReturnStarsWord("word0").Single();
+            Assert.Contains("meaning9", Enumerable.Range(0, 200).Select(i => new DataAccess().GetRandomOneWord(word0)));
         }
 
         [Theory]

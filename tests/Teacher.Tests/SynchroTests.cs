@@ -84,6 +84,13 @@ namespace Teacher.Tests
             Assert.Contains("storyboard messageError", Happened());
             Assert.IsType<Ustawienia>(Device.Page);
             Assert.Equal(100, Words().Count);
+
+            using (new EnglishServiceOnLoopback())
+            {
+                Tap("btnSynchro");
+                Assert.Contains("storyboard powiodlosie", Happened());
+                Assert.Equal(105, Words().Count);
+            }
         }
     }
 }

@@ -81,6 +81,9 @@ namespace Teacher.Tests
             access.AddStats("fate", 1);
             access.AddStats("fate", 0);
             access.AddStats("timid", 1);
+            access.AddStats("outrage", 0);
+            access.AddStats("outrage", 1);
+            Assert.Equal(new double?[] { 0.5, 0.5 }, new[] { "fate", "outrage" }.Select(word => new DataAccess().ReturnStarsWord(word).Single().Corectness));
             app.Go("/Teacher/Teacher/Dodaj.xaml");
 
             var all = Items("listOfWords");

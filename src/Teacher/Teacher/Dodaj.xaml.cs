@@ -143,9 +143,9 @@ namespace Teacher
 
         private void delete_Click(object sender, RoutedEventArgs e)
         {
-            wcisniete = 1;
             if (listOfWords.SelectedIndex > -1)
             {
+                wcisniete = 1;
                 lblkasuj.TextWrapping = System.Windows.TextWrapping.Wrap;
                 
                 
@@ -180,6 +180,7 @@ namespace Teacher
             listOfWords.Items.Clear();
             search.Text = "search";
             DataLoad();
+            wcisniete = 0;
             COFNIJKASUJ.Begin();
             string music = LoadMusic();
             if (music == "1")
@@ -190,6 +191,7 @@ namespace Teacher
 
         private void NO_Click(object sender, RoutedEventArgs e)
         {
+            wcisniete = 0;
             COFNIJKASUJ.Begin();
             string music = LoadMusic();
             if (music == "1")
@@ -200,9 +202,9 @@ namespace Teacher
 
         private void lookInside_Click(object sender, RoutedEventArgs e)
         {
-            wcisniete = 2;
            if (listOfWords.SelectedIndex > -1)
            {
+                wcisniete = 2;
                 string[] nowe = new string[3];
                 nowe = _accessToData.ReturnMeaning(listOfWords.SelectedValue.ToString());
                 if (string.IsNullOrEmpty(nowe[0]))

@@ -67,6 +67,7 @@ namespace Teacher
 
             if (LoadMusic() == "1")
             {
+                i = 0;
                 chkMusic.IsChecked = true;
 
             }
@@ -563,25 +564,6 @@ namespace Teacher
 
                                 client.ReturnEnglishWordAsync("SERVICE_USER", "SERVICE_PASSWORD");
 
-                                using (IsolatedStorageFile store = IsolatedStorageFile.GetUserStoreForApplication())
-                                    {
-                                        if (!store.DirectoryExists("day"))
-                                        {
-                                            store.CreateDirectory("day");
-                                        }
-
-                                        string path = System.IO.Path.Combine("day", "day");
-
-                                        using (IsolatedStorageFileStream isfs =
-                                          store.CreateFile(path))
-                                        {
-                                            StreamWriter sw = new StreamWriter(isfs);
-
-                                            sw.WriteLine(DateTime.Now.ToShortDateString());
-                                            sw.Close();
-                                        }
-                                    }
-
                                 }
 
                                 catch (Exception ex)
@@ -635,6 +617,25 @@ namespace Teacher
 
 
                                 powiodlosie.Begin();
+
+                                using (IsolatedStorageFile store = IsolatedStorageFile.GetUserStoreForApplication())
+                                    {
+                                        if (!store.DirectoryExists("day"))
+                                        {
+                                            store.CreateDirectory("day");
+                                        }
+
+                                        string path = System.IO.Path.Combine("day", "day");
+
+                                        using (IsolatedStorageFileStream isfs =
+                                          store.CreateFile(path))
+                                        {
+                                            StreamWriter sw = new StreamWriter(isfs);
+
+                                            sw.WriteLine(DateTime.Now.ToShortDateString());
+                                            sw.Close();
+                                        }
+                                    }
                             }
 
 
