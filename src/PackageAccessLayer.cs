@@ -320,37 +320,37 @@ namespace Teacher
             {
                 if (zeroStars.Count() > 0)
                 {
-                    Random rnd1 = new Random();
+                    Random rnd1 = rnd;
                     int randomWord = rnd1.Next(0, zeroStars.Count());
                     return zeroStars[randomWord];
                 }
                 else if (first.Count() > 0)
                 {
-                    Random rnd1 = new Random();
+                    Random rnd1 = rnd;
                     int randomWord = rnd1.Next(0, first.Count());
                     return first[randomWord];
                 }
                 else if (second.Count() > 0)
                 {
-                    Random rnd1 = new Random();
+                    Random rnd1 = rnd;
                     int randomWord = rnd1.Next(0, second.Count());
                     return second[randomWord];
                 }
                 else if (third.Count() > 0)
                 {
-                    Random rnd1 = new Random();
+                    Random rnd1 = rnd;
                     int randomWord = rnd1.Next(0, third.Count());
                     return third[randomWord];
                 }
                 else if (fourth.Count() > 0)
                 {
-                    Random rnd1 = new Random();
+                    Random rnd1 = rnd;
                     int randomWord = rnd1.Next(0, fourth.Count());
                     return fourth[randomWord];
                 }
                 else if (fifth.Count() > 0)
                 {
-                    Random rnd1 = new Random();
+                    Random rnd1 = rnd;
                     int randomWord = rnd1.Next(0, fifth.Count());
                     return fifth[randomWord];
                 }
@@ -359,7 +359,7 @@ namespace Teacher
             else
             {
                 int num = eMarks.Count();
-                Random myRandoms = new Random();
+                Random myRandoms = rnd;
                 int taken = myRandoms.Next(num) + 1;
                 int numIterOfRecord = 1;
 

@@ -289,15 +289,20 @@ namespace Teacher
             POLTRZECIEWRACAOK.Begin();
             POLTRZECIEWRACAZLE.Begin();
             bcw = new BackgroundWorker();
+            bcw.DoWork += new DoWorkEventHandler(bcw_DoWork);
             bcw.RunWorkerAsync();
             bcw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bcw_RunWorkerCompleted);
 
         }
 
 
-        void bcw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        void bcw_DoWork(object sender, DoWorkEventArgs e)
         {
             Thread.Sleep(300);
+        }
+
+        void bcw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
             Metoda();
         }
 

@@ -131,6 +131,7 @@ namespace Teacher
         }
         private void client_DownloadMeaningsByEnglishCompleted(object sender, DownloadMeaningsByEnglishCompletedEventArgs e)
         {
+            ((EnglishClient)sender).CloseAsync();
             try
             {
                 List<string> results = e.Result.ToList<string>();

@@ -177,8 +177,8 @@ namespace Teacher
         private void YES_Click(object sender, RoutedEventArgs e)
         {
             _accessToData.DeletePackage(listOfWords.SelectedItem.ToString());
-            listOfWords.Items.Clear();
             search.Text = "search";
+            listOfWords.Items.Clear();
             DataLoad();
             wcisniete = 0;
             COFNIJKASUJ.Begin();

@@ -652,6 +652,7 @@ namespace Teacher
 
                         void client_DownloadMeaningsByEnglishCompleted(object sender, DownloadMeaningsByEnglishCompletedEventArgs e)
                         {
+                            ((EnglishClient)sender).CloseAsync();
                             try
                             {
                                 var listTwo = e.Result.ToList();
