@@ -12,7 +12,7 @@ App app = null;
 Device.Invoke(() =>
 {
     app = new App();
-    app.RootFrame.Navigate(new Uri("/PelvoBex_-_NAUCZYCIEL/Teacher/MainPage.xaml", UriKind.Relative));
+    app.RootFrame.Navigate(new Uri("/MainPage.xaml", UriKind.Relative));
 });
 Print();
 string line;

@@ -98,7 +98,7 @@ namespace Teacher
 
         private void Button_Click(object sender, RoutedEventArgs e)
         {
-            NavigationService.Navigate(new Uri("/Teacher/Ranking.xaml", UriKind.Relative));
+            NavigationService.Navigate(new Uri("/Ranking.xaml", UriKind.Relative));
             if (LoadMusic() == "1")
             {
                 PlaySound("Sounds\\click2.wav");

@@ -114,7 +114,7 @@ namespace Teacher.Tests
             var saved = new DataAccess().ReturnTEN().Single();
             Assert.Equal(("ann", 10, 80), (saved.Name, saved.IleSlow, saved.How));
             Assert.IsType<TestInteligentny>(Device.Page);
-            app.Go("/Teacher/Ranking.xaml");
+            app.Go("/Ranking.xaml");
             Assert.StartsWith("ann: 80% in time: ", Assert.Single(Items("list10")));
         }
 

@@ -70,8 +70,8 @@ namespace Teacher.Tests
         {
             var pages = new[]
             {
-                "/Nauka.xaml", "/Teacher/Teacher/Baza.xaml", "/Teacher/Teacher/Autor.xaml",
-                "/Teacher/Slowa.xaml", "/Teacher/Teacher/Teacher/Ustawienia.xaml"
+                "/Nauka.xaml", "/Baza.xaml", "/Autor.xaml",
+                "/Slowa.xaml", "/Ustawienia.xaml"
             };
             foreach (bool paid in new[] { false, true })
             {

@@ -15,7 +15,7 @@ namespace Teacher.Tests
     /// <summary>The app on the phone stand-in, started as the example starts it.</summary>
     internal static class TheApp
     {
-        public const string MainPage = "/PelvoBex_-_NAUCZYCIEL/Teacher/MainPage.xaml";
+        public const string MainPage = "/MainPage.xaml";
 
         /// <summary>A fresh phone: empty isolated storage, trial licence, the app started.</summary>
         public static App Fresh()

@@ -25,7 +25,7 @@ namespace Teacher.Tests
                 new[] { "txtANG", "txtPOL", "txtPOL2", "txtPOL3" }.Select(Text));
             var added = new DataAccess().ReturnStarsWord("serendipity").Single();
             Assert.Equal(new[] { "a happy accident", "", "" }, new[] { added.PolishWord, added.PolishWord2, added.PolishWord3 });
-            app.Go("/Teacher/Teacher/Dodaj.xaml");
+            app.Go("/Dodaj.xaml");
             Assert.Contains("serendipity", Items("listOfWords"));
             Assert.Equal("words in database: 101", Text("lblCount"));
         }
@@ -84,7 +84,7 @@ namespace Teacher.Tests
             access.AddStats("outrage", 0);
             access.AddStats("outrage", 1);
             Assert.Equal(new double?[] { 0.5, 0.5 }, new[] { "fate", "outrage" }.Select(word => new DataAccess().ReturnStarsWord(word).Single().Corectness));
-            app.Go("/Teacher/Teacher/Dodaj.xaml");
+            app.Go("/Dodaj.xaml");
 
             var all = Items("listOfWords");
             Assert.Equal(100, all.Count);
@@ -142,7 +142,7 @@ namespace Teacher.Tests
             access.AddNewRaking("cid", 10, 5f, 80);
             access.AddNewRaking("dan", 35, 20f, 70);
             access.AddNewRaking("eve", 50, 61.25f, 100);
-            app.Go("/Teacher/Ranking.xaml");
+            app.Go("/Ranking.xaml");
 
             Assert.Equal(new[] { "bob: 90% in time: 9.5 sek.", "ann: 90% in time: 12.3 sek.", "cid: 80% in time: 5 sek." }, Items("list10"));
             Assert.Empty(Items("list20"));
@@ -164,7 +164,7 @@ namespace Teacher.Tests
             Assert.Empty(new DataAccess().ReturnTEN());
             Assert.Equal(100, Words().Count);
             Tap("YES_Copy", "YES");
-            app.Go("/Teacher/Teacher/Dodaj.xaml");
+            app.Go("/Dodaj.xaml");
             Assert.Equal("words in database: 0", Text("lblCount"));
         }
 

@@ -86,7 +86,7 @@ namespace Teacher
         }
         private void btnDodaj_Click(object sender, RoutedEventArgs e)
         {
-            NavigationService.Navigate(new Uri("/Teacher/Slowa.xaml", UriKind.Relative));
+            NavigationService.Navigate(new Uri("/Slowa.xaml", UriKind.Relative));
             string music = LoadMusic();
             if (music == "1")
             {
@@ -96,7 +96,7 @@ namespace Teacher
 
         private void btnSłowa_Click(object sender, RoutedEventArgs e)
         {
-            NavigationService.Navigate(new Uri("/Teacher/Teacher/Dodaj.xaml", UriKind.Relative));
+            NavigationService.Navigate(new Uri("/Dodaj.xaml", UriKind.Relative));
             string music = LoadMusic();
             if (music == "1")
             {

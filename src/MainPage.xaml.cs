@@ -1550,7 +1550,7 @@ namespace Teacher
 
         private void Button_Click(object sender, RoutedEventArgs e)
         {
-            NavigationService.Navigate(new Uri("/Teacher/Teacher/Baza.xaml", UriKind.Relative));
+            NavigationService.Navigate(new Uri("/Baza.xaml", UriKind.Relative));
             if (LoadMusic() == "1")
             {
                 PlaySound("Sounds\\click2.wav");
@@ -1559,7 +1559,7 @@ namespace Teacher
 
         private void Button_Click_1(object sender, RoutedEventArgs e)
         {
-            NavigationService.Navigate(new Uri("/Teacher/Teacher/Teacher/Ustawienia.xaml", UriKind.Relative));
+            NavigationService.Navigate(new Uri("/Ustawienia.xaml", UriKind.Relative));
             if (LoadMusic() == "1")
             {
                 PlaySound("Sounds\\click2.wav");
@@ -1568,7 +1568,7 @@ namespace Teacher
 
         private void Button_Click_2(object sender, RoutedEventArgs e)
         {
-            NavigationService.Navigate(new Uri("/Teacher/Teacher/Autor.xaml", UriKind.Relative));
+            NavigationService.Navigate(new Uri("/Autor.xaml", UriKind.Relative));
             if (LoadMusic() == "1")
             {
                 PlaySound("Sounds\\click2.wav");
