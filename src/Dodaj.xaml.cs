@@ -105,11 +105,11 @@ namespace Teacher
         {
             IQueryable<Package> sortedWords = _accessToData.ReturnWords();
             
-            IQueryable<Package> tempList = sortedWords.OrderBy(c => (string)c.EnglishWord);
+            IQueryable<Package> tempList = sortedWords.OrderBy(c => c.EnglishWord);
 
             foreach (Package slowa in tempList)
             {
-                listOfWords.Items.Add(((slowa.EnglishWord).ToString()));
+                listOfWords.Items.Add(slowa.EnglishWord);
             }
             lblCount.Text = "words in database: " + sortedWords.Count().ToString();
         }
@@ -135,7 +135,7 @@ namespace Teacher
                 {
                     for (int i = 0; i < sortedWords.Count(); i++)
                     {
-                        listOfWords.Items.Add(sortedWords.ToArray()[i].EnglishWord.ToString());
+                        listOfWords.Items.Add(sortedWords.ToArray()[i].EnglishWord);
                     }
                 }
             }
@@ -205,8 +205,7 @@ namespace Teacher
            if (listOfWords.SelectedIndex > -1)
            {
                 wcisniete = 2;
-                string[] nowe = new string[3];
-                nowe = _accessToData.ReturnMeaning(listOfWords.SelectedValue.ToString());
+                string[] nowe = _accessToData.ReturnMeaning(listOfWords.SelectedValue.ToString());
                 if (string.IsNullOrEmpty(nowe[0]))
                 {
                     zn1.Text = "";
@@ -253,8 +252,8 @@ namespace Teacher
         }
         private void SetStars( int? bad, int? good)
         {
-            double a = double.Parse(good.ToString());
-            double b = double.Parse(bad.ToString());
+            double a = (double)good;
+            double b = (double)bad;
            
             double wyn =( a/(a+b) )*100;
            

@@ -95,13 +95,11 @@ namespace Teacher
             _access = new DataAccess();
             if (this.NavigationContext.QueryString.ContainsKey("param"))
             {
-                string tempEmail = this.NavigationContext.QueryString["param"];
-                howManyWords = int.Parse(tempEmail);
+                howManyWords = int.Parse(this.NavigationContext.QueryString["param"]);
             }
             if (this.NavigationContext.QueryString.ContainsKey("id"))
             {
-                string tempEmail = this.NavigationContext.QueryString["id"];
-                whichTest = int.Parse(tempEmail);
+                whichTest = int.Parse(this.NavigationContext.QueryString["id"]);
             }
             timer.Start();
         }
@@ -705,10 +703,7 @@ namespace Teacher
             }
             lblblednych.Text = blednych.ToString();
             lblpoprawnych.Text = poprawnych.ToString();
-            double temporary1 = Double.Parse(blednych.ToString());
-            double temporary2 = Double.Parse(poprawnych.ToString());
-
-            double w = (temporary2 / (temporary1 + temporary2)) * 100;
+            double w = ((double)poprawnych / (blednych + poprawnych)) * 100;
 
             var pp = w.ToString(CultureInfo.InvariantCulture).Split('.');
             how = Int32.Parse(pp[0]);
@@ -745,13 +740,13 @@ namespace Teacher
                 tt = tt.Remove(4);
             }
             lblTotalTime.Text = tt + " sec.";
-            this.ttt = ts.TotalSeconds.ToString();
+            this.totalTime = ts.TotalSeconds.ToString();
         }
-        private string ttt;
+        private string totalTime;
         private int how;
         private void YES_Click(object sender, RoutedEventArgs e)
         {
-            _access.AddNewRaking(LoadLast(), howManyWords, float.Parse(ttt), how);
+            _access.AddNewRaking(LoadLast(), howManyWords, float.Parse(totalTime), how);
             if (music)
             {
                 PlaySound("Sounds\\click2.wav");
@@ -795,14 +790,11 @@ namespace Teacher
                 {
                     _wordAnswerTimer.Stop();
                 }
-                string temp = "/TestInteligentny.xaml";
-                Uri relativeUri = new Uri(temp, UriKind.Relative);
-                NavigationService.Navigate(relativeUri);
+                NavigationService.Navigate(new Uri("/TestInteligentny.xaml", UriKind.Relative));
             }
 
-            catch (Exception ex)
+            catch (Exception)
             {
-                string error = ex.Message;
             }
         }
     }

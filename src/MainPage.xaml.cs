@@ -70,9 +70,8 @@ namespace Teacher
                 client.ReturnEnglishWordCompleted += new EventHandler<ReturnEnglishWordCompletedEventArgs>(client_ReturnEnglishWordCompleted);
                 client.ReturnEnglishWordAsync("admin", "SERVICE_PASSWORD");
             }
-            catch (Exception eProblem)
+            catch (Exception)
             {
-                string wiadomosc = eProblem.Message;
                 warrningConnection.Begin();
             }
         }
@@ -123,9 +122,8 @@ namespace Teacher
                 }
 
             }
-            catch (Exception eProblem)
+            catch (Exception)
             {
-                string wiadomosc = eProblem.Message;
                 warrningConnection.Begin();
             }
         }
@@ -138,9 +136,8 @@ namespace Teacher
                 _access.AddPackage((string)e.UserState, results[0], results[1], results[2],1);
                 id++;
             }
-            catch (Exception eProblem)
+            catch (Exception)
             {
-                string wiadomosc = eProblem.Message;
                 warrningConnection.Begin();
             }
         }
@@ -1448,7 +1445,7 @@ namespace Teacher
                     {
                         dbContext.SubmitChanges();
                     }
-                    catch (Exception e) { }
+                    catch (Exception) { }
                     using (IsolatedStorageFile iso = IsolatedStorageFile.GetUserStoreForApplication())
                     {
                         try

@@ -320,38 +320,32 @@ namespace Teacher
             {
                 if (zeroStars.Count() > 0)
                 {
-                    Random rnd1 = rnd;
-                    int randomWord = rnd1.Next(0, zeroStars.Count());
+                    int randomWord = rnd.Next(0, zeroStars.Count());
                     return zeroStars[randomWord];
                 }
                 else if (first.Count() > 0)
                 {
-                    Random rnd1 = rnd;
-                    int randomWord = rnd1.Next(0, first.Count());
+                    int randomWord = rnd.Next(0, first.Count());
                     return first[randomWord];
                 }
                 else if (second.Count() > 0)
                 {
-                    Random rnd1 = rnd;
-                    int randomWord = rnd1.Next(0, second.Count());
+                    int randomWord = rnd.Next(0, second.Count());
                     return second[randomWord];
                 }
                 else if (third.Count() > 0)
                 {
-                    Random rnd1 = rnd;
-                    int randomWord = rnd1.Next(0, third.Count());
+                    int randomWord = rnd.Next(0, third.Count());
                     return third[randomWord];
                 }
                 else if (fourth.Count() > 0)
                 {
-                    Random rnd1 = rnd;
-                    int randomWord = rnd1.Next(0, fourth.Count());
+                    int randomWord = rnd.Next(0, fourth.Count());
                     return fourth[randomWord];
                 }
                 else if (fifth.Count() > 0)
                 {
-                    Random rnd1 = rnd;
-                    int randomWord = rnd1.Next(0, fifth.Count());
+                    int randomWord = rnd.Next(0, fifth.Count());
                     return fifth[randomWord];
                 }
                 return null;
@@ -359,8 +353,7 @@ namespace Teacher
             else
             {
                 int num = eMarks.Count();
-                Random myRandoms = rnd;
-                int taken = myRandoms.Next(num) + 1;
+                int taken = rnd.Next(num) + 1;
                 int numIterOfRecord = 1;
 
                 foreach (var word in eMarks)
@@ -380,8 +373,8 @@ namespace Teacher
             if (bad == 0 && good == 0)
                 return 100.0;
 
-            double goodD = double.Parse(good.ToString());
-            double badD = double.Parse(bad.ToString());
+            double goodD = (double)good;
+            double badD = (double)bad;
             double allD = goodD + badD;
 
             double result = (goodD / allD) * 100;

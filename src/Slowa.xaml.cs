@@ -135,7 +135,6 @@ namespace Teacher
 
             wcisniete = 1;
             txtERROR.Text = "";
-            DataBaseContext ctx = new DataBaseContext("isostore:/Data.sdf");
 
             try
             {
@@ -166,12 +165,6 @@ namespace Teacher
                     return;
                 }
                 #endregion
-
-                int curPackage = 1;
-                if (curPackage == 0)
-                {
-                    curPackage = 1;
-                }
 
                 #region
 
@@ -233,7 +226,7 @@ namespace Teacher
                     polish3 = txtPOL3.Text;
                 }
 
-                _access.AddPackage(txtANG.Text, polish, polish2, polish3, curPackage);
+                _access.AddPackage(txtANG.Text, polish, polish2, polish3, 1);
 
                 txtERROR.Text = "word added";
                 if (LoadMusic() == ("1"))
@@ -303,10 +296,10 @@ namespace Teacher
 
         void bcw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            Metoda();
+            ResetFields();
         }
 
-        public void Metoda()
+        public void ResetFields()
         {
             angOK.Visibility = System.Windows.Visibility.Visible;
             polPierwszeOK.Visibility = System.Windows.Visibility.Visible;

@@ -30,8 +30,7 @@ namespace Teacher
         {
             if (NavigationContext.QueryString.ContainsKey("id"))
             {
-                string param = NavigationContext.QueryString["id"];
-                whichType = Int32.Parse(param);
+                whichType = Int32.Parse(NavigationContext.QueryString["id"]);
             }
 
             
@@ -283,9 +282,7 @@ namespace Teacher
                     count = 10;
                     string uri = "/INTSTART.xaml?param=" + count + "&id=" +  whichType;
 
-                    Uri fragmentUri = new Uri(uri, UriKind.Relative);
-
-                    NavigationService.Navigate(fragmentUri);
+                    NavigationService.Navigate(new Uri(uri, UriKind.Relative));
                     SaveLast();
 
                     return;
@@ -317,9 +314,7 @@ namespace Teacher
                     count = 20;
                     string uri = "/INTSTART.xaml?param=" + count + "&id=" + whichType;
 
-                    Uri fragmentUri = new Uri(uri, UriKind.Relative);
-
-                    NavigationService.Navigate(fragmentUri);
+                    NavigationService.Navigate(new Uri(uri, UriKind.Relative));
                     SaveLast();
 
                     return;
@@ -349,9 +344,7 @@ namespace Teacher
                     count = 35;
                     string uri = "/INTSTART.xaml?param=" + count + "&id=" + whichType;
 
-                    Uri fragmentUri = new Uri(uri, UriKind.Relative);
-
-                    NavigationService.Navigate(fragmentUri);
+                    NavigationService.Navigate(new Uri(uri, UriKind.Relative));
                     SaveLast();
 
                     return;
@@ -381,9 +374,7 @@ namespace Teacher
                     count = 50;
                     string uri = "/INTSTART.xaml?param=" + count + "&id=" + whichType;
 
-                    Uri fragmentUri = new Uri(uri, UriKind.Relative);
-
-                    NavigationService.Navigate(fragmentUri);
+                    NavigationService.Navigate(new Uri(uri, UriKind.Relative));
                     SaveLast();
 
                     return;

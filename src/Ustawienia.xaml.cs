@@ -377,9 +377,8 @@ namespace Teacher
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                ex.Message.ToString();
             }
         }
 
@@ -566,10 +565,8 @@ namespace Teacher
 
                                 }
 
-                                catch (Exception ex)
+                                catch (Exception)
                                 {
-                                    string r = ex.Message;
-
                                     messageError.Begin();
                                 }
 
@@ -640,10 +637,8 @@ namespace Teacher
 
 
 
-                            catch (Exception ex)
+                            catch (Exception)
                             {
-                                string r = ex.Message;
-
                                 messageError.Begin();
 
                             }
@@ -663,10 +658,8 @@ namespace Teacher
                             }
 
 
-                            catch (Exception ex)
+                            catch (Exception)
                             {
-                                string r = ex.Message;
-
                                 messageError.Begin();
 
                             }
