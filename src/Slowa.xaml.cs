@@ -5,7 +5,6 @@ using System.Windows.Input;
 using System.Windows.Media.Animation;
 using System.Windows.Shapes;
 using Microsoft.Phone.Controls;
-using Teacher.Model;
 using Teacher.Service;
 using System.IO.IsolatedStorage;
 using System.ComponentModel;
